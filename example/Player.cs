@@ -63,7 +63,8 @@ public class Player
 
 	public void Wait(float seconds)
 	{
-		for (int frame = 0; frame < System.Math.Round(seconds / Step); frame++)
+		double frames = System.Math.Round(seconds / Step);
+		for (int frame = 0; frame < frames; frame++)
 		{
 			Frame();
 		}
@@ -112,10 +113,9 @@ public class Player
 		StringBuilder text = new StringBuilder();
 		foreach (GUI.Draw draw in GUI.drawn)
 		{
-			Rect r = draw.rect;
+			string rect = Numbers(draw.rect.x, draw.rect.y, draw.rect.width, draw.rect.height);
 			Color c = draw.color;
-			text.Append(draw.text != null ? "label " : "texture ").Append(Numbers(r.x, r.y, r.width, r.height));
-			text.AppendLine(draw.text != null ? " " + draw.text : " " + draw.texture + " colour " + Numbers(c.r, c.g, c.b, c.a));
+			text.AppendLine(draw.text != null ? "label " + rect + " " + draw.text : "texture " + rect + " " + draw.texture + " colour " + Numbers(c.r, c.g, c.b, c.a));
 		}
 		return text.ToString();
 	}

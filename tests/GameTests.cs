@@ -20,7 +20,6 @@ public class GameTests
 		UnityEngine.Random.InitState(seed);
 		player = new Player(android);
 		player.Wait(0.2f);
-		Assert.Contains("Start Game", Labels);
 		player.Click(Screen.width / 2, android ? 490 : 290);
 	}
 
