@@ -18,7 +18,7 @@ public class LettersScript : MonoBehaviour {
 	{
 		assetText = asset.text;
 		minLettersUsed = 3;
-		maxLettersUsed = 15;
+		maxLettersUsed = maxLetter;
 
 		LetterTotalArray = new char[98];
 		
@@ -131,12 +131,10 @@ public class LettersScript : MonoBehaviour {
 			wordArray[i] = new IndividualLetterList(maxLettersUsed);
 		}
 		
-		string fullDocText = assetText;
-
 		//parse the words into the array list
-		string[] bothWords = fullDocText.Split(new char[]{'\n', '\r'});
+		string[] lines = assetText.Split(new char[]{'\n', '\r'});
 
-		foreach (string wordItem in bothWords)
+		foreach (string wordItem in lines)
 		{
 			int strLength = wordItem.Length;
 			if (strLength >= minLettersUsed && strLength < maxLettersUsed)
