@@ -282,9 +282,9 @@ public class Main : MonoBehaviour
         tileArray = null;
         tileArray = new gameTile[rows, columns];
 
-        bool foundWordsInSeqOffB = false;
+        bool noWordsOnBoard = false;
 
-        while (foundWordsInSeqOffB == false)
+        while (noWordsOnBoard == false)
         {
 
             int counter = 0;
@@ -305,7 +305,7 @@ public class Main : MonoBehaviour
 
             if (foundWords.Count == 0)
             {
-                foundWordsInSeqOffB = true;
+                noWordsOnBoard = true;
             }
         }
 
@@ -745,7 +745,7 @@ public class Main : MonoBehaviour
     public void DestroyFoundWords()
     {
         //Destroy Points
-        bool foundWordsInSeqOffB = false;
+        bool callbackSet = false;
 
         for (int i = 0; i < foundWords.Count; i++)
         {
@@ -773,10 +773,10 @@ public class Main : MonoBehaviour
                 int pos1 = foundWords[i].pos[j].pos1;
                 int pos2 = foundWords[i].pos[j].pos2;
 
-                if (foundWordsInSeqOffB == false)
+                if (callbackSet == false)
                 {
                     PlayPop();
-                    foundWordsInSeqOffB = true;
+                    callbackSet = true;
                     cs_Anim.Fadeout(tileArray[pos1, pos2], ClearFoundWords, TileFadeSpeed);
                 }
                 else
@@ -916,7 +916,7 @@ public class Main : MonoBehaviour
     /// </summary>
     public void AddNewTiles()
     {
-        bool foundWordsInSeqOffB = false;
+        bool callbackSet = false;
 
         for (int y = 0; y < tileRows; y++)
         {
@@ -931,12 +931,12 @@ public class Main : MonoBehaviour
 
 
 
-                    if (foundWordsInSeqOffB == false)
+                    if (callbackSet == false)
                     {
                         cs_Anim.AnimateTile(tileArray[y, x], AnimateSwitchComplete,
                         new Vector2(screenPos.x, screenPos.y), TileAnimateSpeed);
 
-                        foundWordsInSeqOffB = true;
+                        callbackSet = true;
                     }
                     else
                     {
@@ -1068,7 +1068,7 @@ public class Main : MonoBehaviour
     }
 
     //does check to see if selected "in line" tiles bordering each other
-    public void CheckForOverlapping(int countBothColumnsAndRows)
+    public void CheckForOverlapping(int flipped)
     {
         for (int v = 0; v < foundWordsInSeq.Count; v++)
         {
@@ -1087,7 +1087,7 @@ public class Main : MonoBehaviour
 
                     for (int x = 0; x < foundWordsInSeq[w].pos.Count; x++)
                     {
-                        if (countBothColumnsAndRows == 0)
+                        if (flipped == 0)
                         {
                             compare1.Add(foundWordsInSeq[w].pos[x].pos2);
                         }
@@ -1099,7 +1099,7 @@ public class Main : MonoBehaviour
 
                     for (int x = 0; x < foundWordsInSeq[v].pos.Count; x++)
                     {
-                        if (countBothColumnsAndRows == 0)
+                        if (flipped == 0)
                         {
                             compare2.Add(foundWordsInSeq[v].pos[x].pos2);
                         }
@@ -1110,14 +1110,14 @@ public class Main : MonoBehaviour
                     }
 
                     //check error
-                    bool offB = false;
+                    bool overlapFound = false;
                     int matchCounter = 0;
 
                     for (int y = 0; y < compare1.Count; y++)
                     {
                         for (int z = 0; z < compare2.Count; z++)
                         {
-                            if (offB == false)
+                            if (overlapFound == false)
                             {
                                 if (compare1[y] == compare2[z])
                                 {
@@ -1126,7 +1126,7 @@ public class Main : MonoBehaviour
 
                                 if (matchCounter >= 2)
                                 {
-                                    offB = true;
+                                    overlapFound = true;
                                     if (foundWordsInSeq[w].pos.Count >= foundWordsInSeq[v].pos.Count)
                                     {
                                         foundWordsInSeq[v].inPlay = false; //remove smallest word
