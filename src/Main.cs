@@ -226,7 +226,7 @@ public class Main : MonoBehaviour
             tileHeight = 50;
         }
 
-        startPos.x = ((float)Screen.width - ((rows * (tileWidth + spacing)))) / 2;
+        startPos.x = (Screen.width - ((rows * (tileWidth + spacing)))) / 2;
         startPos.y = 150;
 
         if (Application.platform == RuntimePlatform.Android)
@@ -287,8 +287,6 @@ public class Main : MonoBehaviour
         while (noWordsOnBoard == false)
         {
 
-            int counter = 0;
-
             for (int y = 0; y < rows; y++)
             {
                 for (int x = 0; x < columns; x++)
@@ -297,7 +295,6 @@ public class Main : MonoBehaviour
                     Vector2 screenPos = GetScreenPos(y, x);
 
                     tileArray[y, x] = new gameTile(cs_Letters.GetRandomLetter(), screenPos.x, screenPos.y, 0);
-                    counter++;
                 }
             }
 
@@ -587,8 +584,8 @@ public class Main : MonoBehaviour
                             Vector2 firstPos = tileArray[selectionA.pos1, selectionA.pos2].pos;
                             Vector2 secondPos = tileArray[selectionB.pos1, selectionB.pos2].pos;
 
-                            cs_Anim.AnimateTile(tileArray[selectionA.pos1, selectionA.pos2], null, new Vector2(secondPos.x, secondPos.y), TileAnimateSpeed);
-                            cs_Anim.AnimateTile(tileArray[selectionB.pos1, selectionB.pos2], AnimateSwitchComplete, new Vector2(firstPos.x, firstPos.y), TileAnimateSpeed);
+                            cs_Anim.AnimateTile(tileArray[selectionA.pos1, selectionA.pos2], null, secondPos, TileAnimateSpeed);
+                            cs_Anim.AnimateTile(tileArray[selectionB.pos1, selectionB.pos2], AnimateSwitchComplete, firstPos, TileAnimateSpeed);
 
                             selectionA.pos1 = -1;
                             selectionA.pos2 = -1;
@@ -687,8 +684,8 @@ public class Main : MonoBehaviour
                             Vector2 firstPos = tileArray[selectionA.pos1, selectionA.pos2].pos;
                             Vector2 secondPos = tileArray[selectionB.pos1, selectionB.pos2].pos;
 
-                            cs_Anim.AnimateTile(tileArray[selectionA.pos1, selectionA.pos2], null, new Vector2(secondPos.x, secondPos.y), TileAnimateSpeed);
-                            cs_Anim.AnimateTile(tileArray[selectionB.pos1, selectionB.pos2], AnimateSwitchComplete, new Vector2(firstPos.x, firstPos.y), TileAnimateSpeed);
+                            cs_Anim.AnimateTile(tileArray[selectionA.pos1, selectionA.pos2], null, secondPos, TileAnimateSpeed);
+                            cs_Anim.AnimateTile(tileArray[selectionB.pos1, selectionB.pos2], AnimateSwitchComplete, firstPos, TileAnimateSpeed);
 
                             selectionA.pos1 = -1;
                             selectionA.pos2 = -1;
@@ -878,7 +875,7 @@ public class Main : MonoBehaviour
 
                             Vector2 newScreenPos = GetScreenPos(y, tempFindNextNullInColumn);
                             cs_Anim.AnimateTile(tileArray[y, tempFindNextNullInColumn], null,
-                            new Vector2(newScreenPos.x, newScreenPos.y), TileAnimateSpeed);
+                            newScreenPos, TileAnimateSpeed);
                         }
                     }
                 }
@@ -934,14 +931,14 @@ public class Main : MonoBehaviour
                     if (callbackSet == false)
                     {
                         cs_Anim.AnimateTile(tileArray[y, x], AnimateSwitchComplete,
-                        new Vector2(screenPos.x, screenPos.y), TileAnimateSpeed);
+                        screenPos, TileAnimateSpeed);
 
                         callbackSet = true;
                     }
                     else
                     {
                         cs_Anim.AnimateTile(tileArray[y, x], null,
-                        new Vector2(screenPos.x, screenPos.y), TileAnimateSpeed);
+                        screenPos, TileAnimateSpeed);
                     }
                 }
             }
@@ -1160,7 +1157,7 @@ public class Main : MonoBehaviour
 
         int counter = -1;
 
-        int tempSize = 3; //Minimum words length 
+        int tempSize = minimum; //Minimum words length 
         List<foundWord> tempFoundWords = new List<foundWord>();
 
         do
@@ -1208,7 +1205,7 @@ public class Main : MonoBehaviour
 
 
             } while (counter + tempSize < sizeTotal);
-        } while (counter + 3 < sizeTotal);
+        } while (counter + minimum < sizeTotal);
     }
 
     /// <summary>
